@@ -9,17 +9,17 @@ namespace Locale_de_de.Tests {
     // Reaches the internal class as the installer does: by assembly name and type name, through reflection.
     public class ResourcesTests {
 
-        private const BindingFlags Static = BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+        private const BindingFlags StaticMembers = BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 
         private static readonly Type Resources =
             Assembly.Load("Locale_de_de").GetType("Locale_de_de.Properties.Resources", true);
 
         private static PropertyInfo[] StringProperties() {
-            return Resources.GetProperties(Static).Where(p => p.PropertyType == typeof(string)).ToArray();
+            return Resources.GetProperties(StaticMembers).Where(p => p.PropertyType == typeof(string)).ToArray();
         }
 
         private static string Read(string key) {
-            return (string)Resources.GetProperty(key, Static).GetValue(null);
+            return (string)Resources.GetProperty(key, StaticMembers).GetValue(null);
         }
 
         [Fact]
@@ -32,14 +32,14 @@ namespace Locale_de_de.Tests {
 
         [Fact]
         public void ResourceManagerGivesTheSameTextByKeyAndNullForAnUnknownKey() {
-            var manager = (ResourceManager)Resources.GetProperty("ResourceManager", Static).GetValue(null);
+            var manager = (ResourceManager)Resources.GetProperty("ResourceManager", StaticMembers).GetValue(null);
             Assert.All(StringProperties(), p => Assert.Equal(p.GetValue(null), manager.GetString(p.Name)));
             Assert.Null(manager.GetString("NoSuchKey"));
         }
 
         [Fact]
         public void PinnedGermanCultureStillReturnsTheGermanStrings() {
-            var culture = Resources.GetProperty("Culture", Static);
+            var culture = Resources.GetProperty("Culture", StaticMembers);
             try {
                 culture.SetValue(null, new CultureInfo("de-DE"));
                 Assert.Equal("Abbrechen", Read("CancelButton"));
